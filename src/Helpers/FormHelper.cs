@@ -74,7 +74,7 @@ namespace ELDANOR.IR.Startup.Helpers
                 // For the Platform server the version comes from UpdateHelper.verPath, read as a
                 // local file in local-install mode or downloaded otherwise; other servers use
                 // CurVersion from UpdateNet5Helper.UseLoad.
-                if (InstallSort.CurrentServer == InstallSort.Server.Platform)
+                if (InstallSort.CurrentServer == ServerType.WebServer)
                 {
                     if (IsLocalInstall)
                     {

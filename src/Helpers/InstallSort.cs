@@ -71,7 +71,7 @@ namespace ELDANOR.IR.Startup.Helpers
             }
         }
 
-        private static ServerType _CurrentServer = ServerType.U4;
+        private static ServerType _CurrentServer = ServerType.WebServer;
 
         public static ServerType CurrentServer
         {

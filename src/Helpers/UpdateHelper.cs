@@ -175,7 +175,7 @@ namespace ELDANOR.IR.Startup.Helpers
         {
             get
             {
-                if (InstallSort.CurrentServer == EnumInstallServer.innerNet)
+                if (InstallSort.CurrentServer == ServerType.WebServer)
                 {
                     return string.Format("{0}/upgrade/{1}/Agreement.txt", SystemUrl, category);
                 }
@@ -190,7 +190,7 @@ namespace ELDANOR.IR.Startup.Helpers
         {
             get
             {
-                if (InstallSort.CurrentServer == EnumInstallServer.innerNet)
+                if (InstallSort.CurrentServer == ServerType.WebServer)
                 {
                     return string.Format("{0}/upgrade/{1}/AgreementEN.txt", SystemUrl, category);
                 }
@@ -270,7 +270,7 @@ namespace ELDANOR.IR.Startup.Helpers
         /// <returns></returns>
         public static bool LicenseCheck(string license)
         {
-            if (InstallSort.CurrentServer == EnumInstallServer.innerNet)
+            if (InstallSort.CurrentServer == ServerType.WebServer)
             {
                 if (string.IsNullOrEmpty(strLicense))
                 {
@@ -328,7 +328,7 @@ namespace ELDANOR.IR.Startup.Helpers
             get
             {
                 var result = "";
-                if (InstallSort.CurrentServer == EnumInstallServer.innerNet)
+                if (InstallSort.CurrentServer == ServerType.WebServer)
                 {
                     //本地安装
                     if (FormHelper.IsLocalInstall)
@@ -363,7 +363,7 @@ namespace ELDANOR.IR.Startup.Helpers
             get
             {
                 string result = "";
-                if (InstallSort.CurrentServer == EnumInstallServer.innerNet)
+                if (InstallSort.CurrentServer == ServerType.WebServer)
                 {
                     //本地安装
                     if (FormHelper.IsLocalInstall)
@@ -403,7 +403,7 @@ namespace ELDANOR.IR.Startup.Helpers
             get
             {
                 string result = "";
-                if (InstallSort.CurrentServer == EnumInstallServer.innerNet)
+                if (InstallSort.CurrentServer == ServerType.WebServer)
                 {
                     //本地安装
                     if (FormHelper.IsLocalInstall)

@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using ELDANOR.IR.Startup.Helpers;
+
+namespace ELDANOR.IR.Startup.Tests
+{
+    /// <summary>
+    /// Points the launcher's install root (and so its INI and log files) at a new temporary folder
+    /// and resets the launcher's static state; disposing removes the folder.
+    /// </summary>
+    public sealed class TempRoot : IDisposable
+    {
+        public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "startup-" + Guid.NewGuid().ToString("N")) + "/";
+
+        public TempRoot(string category = "IRProline")
+        {
+            Directory.CreateDirectory(Path);
+            UpdateHelper.InitCustomPath = Path;
+            UpdateHelper.category = category;
+            UpdateHelper.PEntity = null;
+            UpdateNet5Helper.UseEntity = null;
+            UpdateNet5Helper.RecordEntitys = null;
+            InstallSort.CurrentServer = ServerType.WebServer;
+            LanguageHelper.CurrentLanguage = "zh-CN";
+        }
+
+        public void Dispose()
+        {
+            UpdateHelper.InitCustomPath = "";
+            try { Directory.Delete(Path, true); } catch (IOException) { }
+        }
+    }
+}
