@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace ELDANOR.IR.Startup.Master
@@ -10,6 +11,7 @@ namespace ELDANOR.IR.Startup.Master
         public RichTextBoxEx()
         {
             ReadOnly = true;
+            BackColor = Color.White;
         }
     }
 }
