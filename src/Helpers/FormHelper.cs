@@ -231,7 +231,7 @@ namespace ELDANOR.IR.Startup.Helpers
                     LnkHotkey = "Ctrl+Shift+X",
                     LnkTName = System.IO.Path.GetFileNameWithoutExtension(location),
                 };
-                if (!string.IsNullOrEmpty(UpdateHelper.PEntity.LnkName))
+                if (!string.IsNullOrEmpty(UpdateHelper.PEntity?.LnkName))
                 {
                     entity.LnkName = UpdateHelper.PEntity.LnkName;
                 }
