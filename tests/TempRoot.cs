@@ -26,6 +26,9 @@ namespace ELDANOR.IR.Startup.Tests
 
         public void Dispose()
         {
+            // Pages of closed forms stay bound to the shared queue; unbind them so that later
+            // tests' queue items reach only live pages.
+            typeof(BlockQueueHelper).GetField("OnReadData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             UpdateHelper.InitCustomPath = "";
             try { Directory.Delete(Path, true); } catch (IOException) { }
         }

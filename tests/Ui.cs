@@ -48,6 +48,20 @@ namespace ELDANOR.IR.Startup.Tests
             }
         }
 
+        /// <summary>Starts the main form against the server, on the given pages instead of the default ones.</summary>
+        public FMain Start(string url, params Helpers.PageType[] pages)
+        {
+            Helpers.IniHelper.IniWriteValue("Server", "Url", url, "Server");
+            var form = new FMain();
+            if (pages.Length > 0)
+            {
+                Helpers.InstallSort.CurrentOption = pages.ToList();
+            }
+            form.Show();
+            Wait(300);
+            return form;
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
