@@ -6,7 +6,8 @@ namespace ELDANOR.IR.Startup.Tests
 {
     /// <summary>
     /// Points the launcher's install root (and so its INI and log files) at a new temporary folder
-    /// and resets the launcher's static state; disposing removes the folder.
+    /// and resets the launcher's static state; disposing stops the programs started from the folder
+    /// and removes it.
     /// </summary>
     public sealed class TempRoot : IDisposable
     {
@@ -30,6 +31,17 @@ namespace ELDANOR.IR.Startup.Tests
             // tests' queue items reach only live pages.
             typeof(BlockQueueHelper).GetField("OnReadData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             UpdateHelper.InitCustomPath = "";
+            foreach (var process in Directory.GetDirectories("/proc"))
+            {
+                try
+                {
+                    if (File.ReadAllText(process + "/cmdline").Contains(Path))
+                    {
+                        System.Diagnostics.Process.GetProcessById(int.Parse(System.IO.Path.GetFileName(process))).Kill();
+                    }
+                }
+                catch (Exception) { }
+            }
             try { Directory.Delete(Path, true); } catch (IOException) { }
         }
     }
