@@ -63,7 +63,7 @@ namespace ELDANOR.IR.Startup.UC
             this.pnlProgressbar.Visible = false;
             if (Directory.GetFiles(filePath).Length >= 1)
             {
-                System.Diagnostics.Process.Start("explorer.exe", "\"" + filePath + "\"");
+                System.Diagnostics.Process.Start("explorer.exe", "\"" + filePath.TrimEnd('\\') + "\"");
             }
         }
 
