@@ -36,8 +36,11 @@ namespace ELDANOR.IR.Startup.UC
             {
                 path += System.IO.Path.DirectorySeparatorChar;
             }
+            // The settings chosen so far (server, language, category) move with the install root.
+            string config = UpdateHelper.copyPath + "\\config";
             UpdateHelper.CustomPath = path;
             UpdateHelper.InitCustomPath = path;
+            UpdateHelper.CopyDirectory(config, UpdateHelper.copyPath + "\\config");
             Btn_Click(this);
         }
 
