@@ -23,7 +23,19 @@ namespace ELDANOR.IR.Startup.Tests
                 var form = ui.Start(server.Url);
                 Assert.Equal("ELDANOR 自动化采集客户端", form.Text);
                 Assert.IsType<UCProgramSetting>(Ui.Page(form));
-                form.Close();
+
+                var close = Ui.Find<Panel>(form, "pnlClose");
+                var click = typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                ui.Answer = DialogResult.Cancel;
+                click.Invoke(close, new object[] { System.EventArgs.Empty });
+                ui.Wait(200);
+                Assert.False(form.IsDisposed);
+                ui.Answer = DialogResult.OK;
+                click.Invoke(close, new object[] { System.EventArgs.Empty });
+                ui.Wait(200);
+                Assert.True(form.IsDisposed);
+                Assert.Equal(2, ui.Messages.Count);
+                Assert.StartsWith("您确定要退出 ELDANOR 自动化采集客户端", ui.Messages[0]);
             }
         }
 
