@@ -53,10 +53,10 @@ namespace ELDANOR.IR.Startup.UC
         {
             base.InitialLanguage();
             LanguageHelper.AddLanguage("PleaseSelectInstallPath", "请选择安装路径", "Please select the installation path");
-            LanguageHelper.AddLanguage("InstallToFolder", "程序将安装到以下文件夹，单击【浏览】选择其他文件夹", "The program will be installed in the folder below, click [Browse] to choose another folder");
+            LanguageHelper.AddLanguage("InstallToFolder", "请输入程序的安装文件夹，或单击【浏览】选择", "Enter the folder to install the program in, or click [Browse] to choose one");
             LanguageHelper.AddLanguage("Browse", "浏览", "Browse");
             rtxRemark2.Text = LanguageHelper.Language("UCLocation", "安装路径");
-            rtxRemark3.Text = LanguageHelper.Language("InstallToFolder", "程序将安装到以下文件夹，单击【浏览】选择其他文件夹");
+            rtxRemark3.Text = LanguageHelper.Language("InstallToFolder", "请输入程序的安装文件夹，或单击【浏览】选择");
             btnBrowse.Text = LanguageHelper.Language("Browse", "浏览");
             btnNextStep.Text = LanguageHelper.Language("NextStep", "下一步");
             btnBackStep.Text = LanguageHelper.Language("BackStep", "上一步");
@@ -115,7 +115,7 @@ namespace ELDANOR.IR.Startup.UC
             this.pnlContent.Controls.SetChildIndex(this.pnlTitle, 0);
             this.pnlContent.Controls.SetChildIndex(this.txtPath, 0);
             this.pnlContent.Controls.SetChildIndex(this.btnBrowse, 0);
-            this.rtxRemark3.Text = "程序将安装到以下文件夹，单击【浏览】选择其他文件夹";
+            this.rtxRemark3.Text = "请输入程序的安装文件夹，或单击【浏览】选择";
             this.rtxRemark2.Text = "安装路径";
             // 
             // txtPath
