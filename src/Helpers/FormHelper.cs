@@ -71,7 +71,7 @@ namespace ELDANOR.IR.Startup.Helpers
             get
             {
                 string onlineNo = "";
-                // For the Platform server the version comes from UpdateHelper.verPath, read as a
+                // For the general web server the version comes from UpdateHelper.verPath, read as a
                 // local file in local-install mode or downloaded otherwise; other servers use
                 // CurVersion from UpdateNet5Helper.UseLoad.
                 if (InstallSort.CurrentServer == ServerType.WebServer)
