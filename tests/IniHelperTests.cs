@@ -24,7 +24,7 @@ namespace ELDANOR.IR.Startup.Tests
         [Fact]
         public void NullRemovesAKeyAndListsShowWhatWasWritten()
         {
-            using (new TempRoot())
+            using (var root = new TempRoot())
             {
                 IniHelper.IniWriteValue("Program", "Category", "IRProline");
                 IniHelper.IniWriteValue("Program", "CustomPath", "/opt/x/");
@@ -36,6 +36,8 @@ namespace ELDANOR.IR.Startup.Tests
                 Assert.Equal(new[] { "Program", "Language" }, IniHelper.ReadSections("ELDANORConfig"));
                 Assert.Equal(new[] { "CustomPath" }, IniHelper.ReadKeys("Program", "ELDANORConfig"));
                 Assert.Equal(new[] { "en-US" }, IniHelper.ReadValues("Language", "ELDANORConfig"));
+                IniHelper.IniWriteValue(root.Path + "other", "Language", "CurrentLanguage", "zh-CN", "ELDANORConfig");
+                Assert.Equal(new[] { "zh-CN" }, IniHelper.ReadValues(root.Path + "other", "Language", "ELDANORConfig"));
             }
         }
     }

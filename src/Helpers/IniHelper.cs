@@ -314,7 +314,7 @@ namespace ELDANOR.IR.Startup.Helpers
             List<string> strKeys = GetPrivateProfileStringA(strPath, SectionName, fileName);
             foreach (var key in strKeys)
             {
-                var strValue = IniReadValue(SectionName, key, fileName);
+                var strValue = IniReadValue(strPath, SectionName, key, fileName);
                 if (strValue.Contains("#"))
                 {
                     strValues.Add(strValue.Split('#')[0].Trim());
