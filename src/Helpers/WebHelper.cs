@@ -34,7 +34,7 @@ namespace ELDANOR.IR.Startup.Helpers
         /// <returns></returns>
         public static string HttpWebRequest(string url, string body, string token, string contentType)
         {
-            return HttpWebRequest(url, body, token, Encoding.GetEncoding("utf-8"), false, contentType);
+            return HttpWebRequest(url, body, token, Encoding.GetEncoding("utf-8"), !string.IsNullOrEmpty(body), contentType);
         }
 
         /// <summary>
