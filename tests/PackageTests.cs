@@ -1,5 +1,6 @@
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ELDANOR.IR.Startup.Helpers;
 using Xunit;
@@ -41,6 +42,20 @@ namespace ELDANOR.IR.Startup.Tests
         }
 
         [Fact]
+        public void CompressFileReplacesALargerFile()
+        {
+            using (var root = new TempRoot())
+            {
+                Write(root.Path + "big.txt", string.Concat(Enumerable.Range(0, 2000).Select(i => System.Guid.NewGuid().ToString())));
+                Write(root.Path + "small.txt", "small");
+                ZipHelper.CompressFile(root.Path + "big.txt", root.Path + "packed.gz");
+                ZipHelper.CompressFile(root.Path + "small.txt", root.Path + "packed.gz");
+                ZipHelper.CompressFile(root.Path + "small.txt", root.Path + "fresh.gz");
+                Assert.Equal(File.ReadAllBytes(root.Path + "fresh.gz"), File.ReadAllBytes(root.Path + "packed.gz"));
+            }
+        }
+
+        [Fact]
         public void UnzipPageExpandsAPackageIntoAFolderOfItsName()
         {
             using (var root = new TempRoot())
@@ -64,6 +79,14 @@ namespace ELDANOR.IR.Startup.Tests
                 Assert.Equal("y", File.ReadAllText(root.Path + "upgrade/Sub/y.txt"));
                 Assert.Equal("x", File.ReadAllText(root.Path + "upgrade/x.txt"));
                 Assert.Equal(2, ui.Messages.Count);
+
+                // A nested package that cannot be unpacked, its file held open, is kept
+                using (File.Open(root.Path + "upgrade/Sub/y.txt", FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    ui.Click(page, "BtnUnZip");
+                }
+                Assert.Equal(3, ui.Messages.Count);
+                Assert.True(File.Exists(root.Path + "upgrade/ELDANOR_RAR_Sub.rar"));
                 form.Close();
             }
         }

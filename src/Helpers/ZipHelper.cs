@@ -242,8 +242,10 @@ namespace ELDANOR.IR.Startup.Helpers
                     {
                         Directory.CreateDirectory(unzipPath);
                     }
-                    ZipHelper.DeCompress(folderFullName + "\\" + fileinfo.Name, unzipPath + "\\");
-                    File.Delete(rarPath);
+                    if (ZipHelper.DeCompress(folderFullName + "\\" + fileinfo.Name, unzipPath + "\\"))
+                    {
+                        File.Delete(rarPath);
+                    }
 
                     var fo = new DirectoryInfo(unzipPath);
                     if (fo.GetFiles().Length > 0)
@@ -289,7 +291,7 @@ namespace ELDANOR.IR.Startup.Helpers
                 }
 
                 destinationStream = new FileStream(
-                    destinationFile, FileMode.OpenOrCreate, FileAccess.Write);
+                    destinationFile, FileMode.Create, FileAccess.Write);
 
                 compressedStream = new GZipStream(
                     destinationStream, CompressionMode.Compress, true);
