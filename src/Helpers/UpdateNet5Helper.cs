@@ -111,7 +111,7 @@ namespace ELDANOR.IR.Startup.Helpers
         /// <summary>
         /// 下载软件
         /// </summary>
-        public static void Download(string path, string fileName)
+        public static bool Download(string path, string fileName)
         {
             try
             {
@@ -122,12 +122,17 @@ namespace ELDANOR.IR.Startup.Helpers
                     client.DownloadFile(new Uri(url), UpdateHelper.APPDownloadPath + fileName);
                 }
 
-                ZipHelper.DeCompress(UpdateHelper.APPDownloadPath + fileName, UpdateHelper.decompressionPath);
+                if (!ZipHelper.DeCompress(UpdateHelper.APPDownloadPath + fileName, UpdateHelper.decompressionPath))
+                {
+                    return false;
+                }
                 ZipHelper.SearchFile(UpdateHelper.decompressionPath, "ELDANOR_RAR_");
+                return true;
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(ex.ToString());
+                return false;
             }
         }
 
@@ -141,17 +146,27 @@ namespace ELDANOR.IR.Startup.Helpers
             var preVer = IniHelper.IniSetReadValue(UpdateHelper.category, "Ver", "1000001", "Ver");
             if (int.TryParse(curVer, out int curValue) && int.TryParse(preVer, out int preValue) && curValue != preValue || FormHelper.IsFirstInstall)
             {
+                if (UseLoad() == null || RecordLoad() == null)
+                {
+                    return LanguageHelper.Language("ServerVersionInfoNotFound", "找不到服务器版本信息");
+                }
                 foreach (var item in RecordLoad().Where(x => Convert.ToInt32(x.Version) <= Convert.ToInt32(UseLoad().CurVersion)))
                 {
                     if (!string.IsNullOrEmpty(item.APPFilePath))
                     {
-                        Download(item.APPFilePath, "app_rar");
+                        if (!Download(item.APPFilePath, "app_rar"))
+                        {
+                            return LanguageHelper.Language("AbnormalDecompression", "下载异常");
+                        }
                         IniHelper.IniWriteValue("Install", "FirstIInstall", "0", "Install");
                         LogHelper.WriteLog(item.APPFilePath);
                     }
                     if (!string.IsNullOrEmpty(item.UpgradFilePath))
                     {
-                        Download(item.UpgradFilePath, "upgrade_rar");
+                        if (!Download(item.UpgradFilePath, "upgrade_rar"))
+                        {
+                            return LanguageHelper.Language("AbnormalDecompression", "下载异常");
+                        }
                         LogHelper.WriteLog(item.UpgradFilePath);
                     }
                 }
