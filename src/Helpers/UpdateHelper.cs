@@ -862,6 +862,7 @@ namespace ELDANOR.IR.Startup.Helpers
             catch (System.Exception exc)
             {
                 LogHelper.WriteLog(exc.ToString());
+                throw;
             }
         }
 

@@ -40,7 +40,16 @@ namespace ELDANOR.IR.Startup.UC
             string config = UpdateHelper.copyPath + "\\config";
             UpdateHelper.CustomPath = path;
             UpdateHelper.InitCustomPath = path;
-            UpdateHelper.CopyDirectory(config, UpdateHelper.copyPath + "\\config");
+            try
+            {
+                UpdateHelper.CopyDirectory(config, UpdateHelper.copyPath + "\\config");
+            }
+            catch (Exception ex)
+            {
+                // A copy that fails, as onto itself when the folder chosen is the current one, leaves
+                // the settings where they are and the install goes on.
+                LogHelper.WriteLog(ex.ToString());
+            }
             Btn_Click(this);
         }
 
