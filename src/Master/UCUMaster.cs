@@ -19,7 +19,7 @@ namespace ELDANOR.IR.Startup.Master
         /// <summary>
         /// 页面加载消息数量
         /// </summary>
-        private static int pProgress = 0;
+        private int pProgress = 0;
 
         public UCUMaster()
         {
@@ -150,11 +150,16 @@ namespace ELDANOR.IR.Startup.Master
             catch (System.Net.WebException ex)
             {
                 LogHelper.WriteLog(ex.ToString());
-                MessageHelper.ELDANORMessageBox("API", ex.ToString());
+                e.Result = "Abort";
+                this.BeginInvoke(new MethodInvoker(() =>
+                {
+                    MessageHelper.ELDANORMessageBox("API", ex.ToString());
+                }));
             }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(ex.ToString());
+                e.Result = "Abort";
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     MessageHelper.ELDANORMessageBox("API", ex.ToString());
