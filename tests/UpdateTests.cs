@@ -1,5 +1,10 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using ELDANOR.IR.Startup.Helpers;
 using ELDANOR.IR.Startup.Models;
@@ -90,6 +95,47 @@ namespace ELDANOR.IR.Startup.Tests
             }
         }
 
+        private class FailingPage : Master.UCUMaster
+        {
+            public string Step;
+            protected override List<string> Executing(DoWorkEventArgs e) { throw new IOException("disk full"); }
+            protected override void RollbackAction() { Step = "Rollback"; }
+            protected override void NextStepAction() { Step = "Next"; }
+        }
+
+        [Fact]
+        public void DownloadPageWorkThatThrowsSaysSoAndRollsBack()
+        {
+            using (new TempRoot())
+            using (var ui = new Ui())
+            using (var form = new Form())
+            {
+                var page = new FailingPage();
+                form.Controls.Add(page);
+                form.Show();
+                Assert.True(ui.WaitFor(() => page.Step != null && ui.Messages.Count > 0));
+                Assert.Equal("Rollback", page.Step);
+                Assert.Contains("disk full", ui.Messages[0]);
+            }
+        }
+
+        [Fact]
+        public void MergeThatCannotReplaceAFileFails()
+        {
+            using (new TempRoot())
+            {
+                IniHelper.IniWriteValue("Server", "Url", server.Url, "Server");
+                UpdateHelper.PEntity = new ProlineEntity { Category = "IRProline", UpdateCategory = UpdateCategory.MD_MX_SC };
+                Assert.Equal("", UpdateHelper.Update("1000002", "1010001"));
+                IniHelper.IniWriteValue("Install", "FirstIInstall", "0", "Install");
+                // The installed file is held open, as by the running program
+                using (File.Open(Path.Combine(UpdateHelper.copyPath, "patch2.txt"), FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    Assert.Equal("解压异常", UpdateHelper.Update("1000002", "1000001"));
+                }
+            }
+        }
+
         [Fact]
         public void GatewayServerInstallsTheSameFiles()
         {
@@ -109,6 +155,46 @@ namespace ELDANOR.IR.Startup.Tests
                 Assert.Equal("1000002", IniHelper.IniReadValue("MTProline", "Ver", "Ver"));
                 Assert.Equal("1000002: obsolete.txt removed", UpdateNet5Helper.RecordLoad()[2].Description);
                 form.Close();
+            }
+        }
+
+        [Fact]
+        public void GatewayWithoutVersionsSaysSoThenGoesOn()
+        {
+            using (new TempRoot())
+            using (var ui = new Ui())
+            {
+                var form = new Master.FMain();
+                UpdateHelper.category = "NoSuchProline";
+                InstallSort.CurrentServer = ServerType.Fur;
+                InstallSort.CurrentOption = new List<PageType> { PageType.UCUpdate, PageType.UCFinish };
+                IniHelper.IniWriteValue("Server", "Url", server.Url, "Server");
+                form.Show();
+                Assert.True(ui.WaitFor(() => Ui.Page(form) is UCFinish && ui.Messages.Count > 0));
+                Assert.Equal(new[] { "找不到服务器版本信息" }, ui.Messages);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void GatewayRequestWithABodyPostsIt()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+                listener.Start();
+                Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    var answer = Encoding.UTF8.GetBytes(context.Request.HttpMethod + " " + context.Request.ContentType + " " + new StreamReader(context.Request.InputStream).ReadToEnd());
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                });
+                Assert.Equal("POST application/json {\"type\":1}", WebHelper.HttpWebRequest($"http://127.0.0.1:{port}/", "{\"type\":1}", "", "application/json"));
             }
         }
 
