@@ -125,15 +125,17 @@ namespace ELDANOR.IR.Startup.Helpers
                 var ps = Process.GetProcessesByName(ExeName).ToList();
                 if (ps.Count <= 0 || !IniHelper.ProgramIsMutex)
                 {
-                    Process process = new Process();//创建进程
-                    process.StartInfo.WorkingDirectory = System.IO.Path.GetDirectoryName(FullExeName);
-                    process.StartInfo.FileName = FullExeName;//设置进程文件
-                    process.StartInfo.UseShellExecute = false;//禁用操作系统外壳程序来启动进程
-                    process.StartInfo.CreateNoWindow = true;//不创建新窗口
-                    process.StartInfo.RedirectStandardOutput = true;
-                    process.StartInfo.RedirectStandardError = true;
-                    process.StartInfo.RedirectStandardInput = true;
-                    process.Start();//启动进程
+                    using (Process process = new Process())//创建进程
+                    {
+                        process.StartInfo.WorkingDirectory = System.IO.Path.GetDirectoryName(FullExeName);
+                        process.StartInfo.FileName = FullExeName;//设置进程文件
+                        process.StartInfo.UseShellExecute = false;//禁用操作系统外壳程序来启动进程
+                        process.StartInfo.CreateNoWindow = true;//不创建新窗口
+                        process.StartInfo.RedirectStandardOutput = false;
+                        process.StartInfo.RedirectStandardError = false;
+                        process.StartInfo.RedirectStandardInput = true;
+                        process.Start();//启动进程
+                    }
                     return;
                 }
                 if (IniHelper.ProgramIsMutex)
@@ -442,12 +444,12 @@ namespace ELDANOR.IR.Startup.Helpers
         public static string Update(string _newVer, string _appVer)
         {
             #region 版本号判断
-            if (!int.TryParse(_newVer, out int result) || _newVer.Length < 3)
+            if (!int.TryParse(_newVer, out int result) || _newVer.Length < 7)
             {
                 return LanguageHelper.Language("ServerVersionInfoNotFound", "找不到服务器版本信息");
             }
 
-            if (!int.TryParse(_appVer, out result))
+            if (!int.TryParse(_appVer, out result) || _appVer.Length < 7)
             {
                 _appVer = _newVer.Substring(0, 3) + "0001";
             }
@@ -483,8 +485,10 @@ namespace ELDANOR.IR.Startup.Helpers
                 {
                     var stopwatch = new Stopwatch();//计时器
                     stopwatch.Start();
-                    ZipHelper.DownloadFile(appPath, APPDownloadPath + "app_rar");
-                    ZipHelper.DeCompress(APPDownloadPath + "app_rar", decompressionPath);
+                    if (!ZipHelper.DownloadFile(appPath, APPDownloadPath + "app_rar") || !ZipHelper.DeCompress(APPDownloadPath + "app_rar", decompressionPath))
+                    {
+                        return LanguageHelper.Language("AbnormalDecompression", "解压异常");
+                    }
                     //记录已安装标记
                     IniHelper.IniWriteValue("Install", "FirstIInstall", "0", "Install");
                     ZipHelper.SearchFile(decompressionPath, "ELDANOR_RAR_");
@@ -683,6 +687,10 @@ namespace ELDANOR.IR.Startup.Helpers
                     Task.WaitAll(threads.ToArray());
                     stopwatch.Stop();
                     LogHelper.WriteLog(LanguageHelper.Language("DownloadTimes", "更新包下载耗时：{0}秒", stopwatch.Elapsed.TotalSeconds));
+                    if (allTasksSuccessful == 0)
+                    {
+                        return LanguageHelper.Language("AbnormalDecompression", "下载异常");
+                    }
 
                     //开始解压更新包
                     for (int currentVerMin = endVer + 1; currentVerMin <= endSerVer; currentVerMin++)
@@ -888,9 +896,12 @@ namespace ELDANOR.IR.Startup.Helpers
                     process.StandardInput.WriteLine(string.Format("xcopy /s/e \"{0}\" \"{1}\" /y", SafeCmdPath(srcPath), SafeCmdPath(destPath)));
                     process.StandardInput.WriteLine("exit");
                     string txtLog = process.StandardOutput.ReadToEnd();
-                    if (System.IO.File.Exists(txtLog))
+                    foreach (string line in txtLog.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None))
                     {
-                        Helpers.BlockQueueHelper.QueueWrite(LanguageHelper.Language("Copy", "复制：{0}", System.IO.Path.GetFileName(txtLog)));
+                        if (System.IO.File.Exists(line))
+                        {
+                            Helpers.BlockQueueHelper.QueueWrite(LanguageHelper.Language("Copy", "复制：{0}", System.IO.Path.GetFileName(line)));
+                        }
                     }
                     LogHelper.WriteLog(LogHelper.LogPath, "Copy", txtLog, true);
                     return;

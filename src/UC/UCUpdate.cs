@@ -71,6 +71,7 @@ namespace ELDANOR.IR.Startup.UC
             {
                 list.Add(LanguageHelper.Language("API", apierro));
                 e.Result = "Abort";
+                return list;
             }
             else
             {
