@@ -145,7 +145,12 @@ namespace ELDANOR.IR.Startup.Helpers
             }
             public void Clear()
             {
-                queue.Clear();
+                lock (queue)
+                {
+                    queue.Clear();
+                    // wake up any blocked enqueue
+                    Monitor.PulseAll(queue);
+                }
             }
         }
 
@@ -172,12 +177,15 @@ namespace ELDANOR.IR.Startup.Helpers
         {
             blockQueue.Enqueue(obj);
             // _flag records that the worker has been started, so later pushes skip Start; a Thread
-            // object can be started only once.
-            if (!_flag && th.ThreadState != ThreadState.Running)
+            // object can be started only once, so the check and the start are made under one lock.
+            lock (th)
             {
-                _flag = true;
-                th.IsBackground = true;
-                th.Start();
+                if (!_flag && th.ThreadState != ThreadState.Running)
+                {
+                    _flag = true;
+                    th.IsBackground = true;
+                    th.Start();
+                }
             }
         }
         private static readonly BlockQueue<object> blockLogQueue = new BlockQueue<object>(1000000);
@@ -185,11 +193,14 @@ namespace ELDANOR.IR.Startup.Helpers
         public static void QueueWriteLog(object obj)
         {
             blockLogQueue.Enqueue(obj);
-            if (!_flag && th.ThreadState != ThreadState.Running)
+            lock (th)
             {
-                _flag = true;
-                th.IsBackground = true;
-                th.Start();
+                if (!_flag && th.ThreadState != ThreadState.Running)
+                {
+                    _flag = true;
+                    th.IsBackground = true;
+                    th.Start();
+                }
             }
         }
         private static bool _flag = false;
