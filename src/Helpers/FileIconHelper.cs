@@ -35,6 +35,8 @@ namespace ELDANOR.IR.Startup.Helpers
          uint cbSizeFileInfo,
          uint uFlags
         );
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(nint hIcon);
         public static Icon GetIcon(string FilePath)
         {
             SHFILEINFO shinfo = new SHFILEINFO();
@@ -44,7 +46,10 @@ namespace ELDANOR.IR.Startup.Helpers
              ref shinfo,
              (uint)Marshal.SizeOf(shinfo),
              SHGFI_ICON);
-            return Icon.FromHandle(shinfo.hIcon);
+            // FromHandle does not own the shell's icon, so a copy is returned and the handle destroyed.
+            var icon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+            DestroyIcon(shinfo.hIcon);
+            return icon;
         }
         public static Icon GetIconEx(string FilePath)
         {

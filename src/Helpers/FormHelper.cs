@@ -134,8 +134,10 @@ namespace ELDANOR.IR.Startup.Helpers
                     {
                         target = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
                     }
-                    // The program is started with the -s argument appended.
-                    target.SetValue(keyName, fullName + " -s");
+                    // The program is started with the -s argument appended; the path is quoted so
+                    // that a folder with a space in its name stays one path.
+                    target.SetValue(keyName, "\"" + fullName + "\" -s");
+                    target.Close();
                 }
                 else
                 {
@@ -147,6 +149,7 @@ namespace ELDANOR.IR.Startup.Helpers
                     // With throwOnMissingValue set to false, removing an entry that was never
                     // added does nothing.
                     target.DeleteValue(keyName, false);
+                    target.Close();
                 }
             }
             catch (Exception ex)

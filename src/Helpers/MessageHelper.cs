@@ -16,7 +16,7 @@ namespace ELDANOR.IR.Startup.Helpers
 
             var tuple = CalculateSize(msgContent);
 
-            FMessageBox messageBox = new FMessageBox()
+            using FMessageBox messageBox = new FMessageBox()
             {
                 Content = msgContent,
                 Width = tuple.Item1,
@@ -43,7 +43,7 @@ namespace ELDANOR.IR.Startup.Helpers
 
             var tuple = CalculateSize(msgContent);
 
-            FMessageBoxOKClear messageBox = new FMessageBoxOKClear()
+            using FMessageBoxOKClear messageBox = new FMessageBoxOKClear()
             {
                 Content = msgContent,
                 Width = tuple.Item1,
@@ -70,7 +70,8 @@ namespace ELDANOR.IR.Startup.Helpers
             int minWidth = 265;
             int minHeight = 155;
 
-            var width = TextRenderer.MeasureText(content, new System.Drawing.Font("微软雅黑", 11));
+            using var font = new System.Drawing.Font("微软雅黑", 11);
+            var width = TextRenderer.MeasureText(content, font);
 
             if (width.Width > minWidth && width.Width < 340)
             {

@@ -112,7 +112,7 @@ namespace ELDANOR.IR.Startup.UC {
             try {
                 System.Net.WebRequest request = System.Net.WebRequest.Create(URL);//根据HTML地址建立HTTP请求
                 request.Timeout = 10000;//请求10秒超时
-                request.GetResponse();//获取HTTP响应
+                request.GetResponse().Close();//获取HTTP响应
                 return true;
             } catch (Exception) {
                 return false;
