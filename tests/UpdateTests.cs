@@ -136,18 +136,25 @@ namespace ELDANOR.IR.Startup.Tests
             }
         }
 
+        /// <summary>Starts the download and finish pages on a first install of the category from the gateway.</summary>
+        private Master.FMain StartGateway(string category)
+        {
+            var form = new Master.FMain();
+            UpdateHelper.category = category;
+            InstallSort.CurrentServer = ServerType.Fur;
+            InstallSort.CurrentOption = new List<PageType> { PageType.UCUpdate, PageType.UCFinish };
+            IniHelper.IniWriteValue("Server", "Url", server.Url, "Server");
+            form.Show();
+            return form;
+        }
+
         [Fact]
         public void GatewayServerInstallsTheSameFiles()
         {
             using (new TempRoot())
             using (var ui = new Ui())
             {
-                var form = new Master.FMain();
-                UpdateHelper.category = "MTProline";
-                InstallSort.CurrentServer = ServerType.Fur;
-                InstallSort.CurrentOption = new List<PageType> { PageType.UCUpdate, PageType.UCFinish };
-                IniHelper.IniWriteValue("Server", "Url", server.Url, "Server");
-                form.Show();
+                var form = StartGateway("MTProline");
                 Assert.True(ui.WaitFor(() => Ui.Page(form) is UCFinish));
                 Assert.Equal("patch 1000001", Installed("patch1.txt"));
                 Assert.Equal("plugin 1.0", Installed("Plugins/plugin.txt"));
@@ -164,12 +171,7 @@ namespace ELDANOR.IR.Startup.Tests
             using (new TempRoot())
             using (var ui = new Ui())
             {
-                var form = new Master.FMain();
-                UpdateHelper.category = "NoSuchProline";
-                InstallSort.CurrentServer = ServerType.Fur;
-                InstallSort.CurrentOption = new List<PageType> { PageType.UCUpdate, PageType.UCFinish };
-                IniHelper.IniWriteValue("Server", "Url", server.Url, "Server");
-                form.Show();
+                var form = StartGateway("NoSuchProline");
                 Assert.True(ui.WaitFor(() => Ui.Page(form) is UCFinish && ui.Messages.Count > 0));
                 Assert.Equal(new[] { "找不到服务器版本信息" }, ui.Messages);
                 form.Close();
