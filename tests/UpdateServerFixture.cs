@@ -21,10 +21,7 @@ namespace ELDANOR.IR.Startup.Tests
         public UpdateServerFixture()
         {
             UpdateHelper.CopyDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "content"), Content);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = FreePort();
             Url = $"http://127.0.0.1:{port}/";
             process = Process.Start(new ProcessStartInfo("mono", $"UpdateServer.exe {port} \"{Content}\"")
             {
@@ -38,6 +35,16 @@ namespace ELDANOR.IR.Startup.Tests
             {
                 Thread.Sleep(100);
             }
+        }
+
+        /// <summary>A loopback port that no one listens on.</summary>
+        public static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         /// <summary>Writes a file of the served content, such as upgrade/IRProline/ver.txt.</summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -181,10 +180,7 @@ namespace ELDANOR.IR.Startup.Tests
         [Fact]
         public void GatewayRequestWithABodyPostsIt()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = UpdateServerFixture.FreePort();
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add($"http://127.0.0.1:{port}/");
