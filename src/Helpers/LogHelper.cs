@@ -89,7 +89,7 @@ namespace ELDANOR.IR.Startup.Helpers
         public static void WriteLog(string strPath, string strLogType, string strContent, bool blIsWrite)
         {
             //绑定事件
-            BlockQueueHelper.BindWriteLogAction(AuthorizHelper_OnWriteLogData);
+            BlockQueueHelper.BindWriteLogAction(BlockQueueHelper_OnWriteLogData);
             //加入事件队列
             BlockQueueHelper.QueueWriteLog(new LogEntity { Path = strPath, LogType = strLogType, Content = strContent, IsWrite = blIsWrite });
         }
@@ -98,7 +98,7 @@ namespace ELDANOR.IR.Startup.Helpers
         /// 写日志事件处理
         /// </summary>
         /// <param name="obj"></param>
-        private static void AuthorizHelper_OnWriteLogData(object obj)
+        private static void BlockQueueHelper_OnWriteLogData(object obj)
         {
             if (obj != null)
             {

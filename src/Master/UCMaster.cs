@@ -39,14 +39,14 @@ namespace ELDANOR.IR.Startup.Master
             }
 
             //开启监听
-            BlockQueueHelper.BindAction(AuthorizHelper_OnReadData);
+            BlockQueueHelper.BindAction(BlockQueueHelper_OnReadData);
         }
 
         /// <summary>
         /// Bound in the constructor and empty here; subclasses override it to act on items from the
         /// queue.
         /// </summary>
-        protected virtual void AuthorizHelper_OnReadData(object obj)
+        protected virtual void BlockQueueHelper_OnReadData(object obj)
         {
 
         }

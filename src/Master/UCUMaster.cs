@@ -30,7 +30,7 @@ namespace ELDANOR.IR.Startup.Master
         /// 更新进度条
         /// </summary>
         /// <param name="obj"></param>
-        protected override void AuthorizHelper_OnReadData(object obj)
+        protected override void BlockQueueHelper_OnReadData(object obj)
         {
             if (obj != null)
             {
@@ -71,8 +71,8 @@ namespace ELDANOR.IR.Startup.Master
             this.bgwWork.WorkerSupportsCancellation = true;
             this.bgwWork.DoWork -= new DoWorkEventHandler(this.DoWork);
             this.bgwWork.DoWork += new DoWorkEventHandler(this.DoWork);
-            this.bgwWork.ProgressChanged -= new ProgressChangedEventHandler(this.ProgessChanged);
-            this.bgwWork.ProgressChanged += new ProgressChangedEventHandler(this.ProgessChanged);
+            this.bgwWork.ProgressChanged -= new ProgressChangedEventHandler(this.ProgressChanged);
+            this.bgwWork.ProgressChanged += new ProgressChangedEventHandler(this.ProgressChanged);
             this.bgwWork.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(this.CompleteWork);
             this.bgwWork.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.CompleteWork);
             bgwWork.RunWorkerAsync();
@@ -85,7 +85,7 @@ namespace ELDANOR.IR.Startup.Master
         /// <param name="e"></param>
         private void DoWork(object sender, DoWorkEventArgs e)
         {
-            ComputeFibonacci(this.bgwWork, e);
+            RunExecuting(this.bgwWork, e);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace ELDANOR.IR.Startup.Master
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ProgessChanged(object sender, ProgressChangedEventArgs e)
+        private void ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             this.prgProgressbar.Value = e.ProgressPercentage;
         }
@@ -132,7 +132,7 @@ namespace ELDANOR.IR.Startup.Master
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ComputeFibonacci(object sender, DoWorkEventArgs e)
+        private void RunExecuting(object sender, DoWorkEventArgs e)
         {
             try
             {
