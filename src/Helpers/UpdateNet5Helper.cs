@@ -69,7 +69,7 @@ namespace ELDANOR.IR.Startup.Helpers
                 var response = WebHelper.HttpWebRequest(WebHelper.UrlConvert(UpdateHelper.SystemUrl, APINet5BaseUrl.GetFormUseInfo) + $"?type={UpdateHelper.category}", "", "", "");
                 
                 var result = jsonSerializer.Deserialize<EFurMsgEntity>(response);
-                if (result.CheckSuccecss && result.Data != null)
+                if (result.CheckSuccess && result.Data != null)
                 {
                     UseEntity = jsonSerializer.Deserialize<UpgradeUseEntity>(jsonSerializer.Serialize(result.Data));
                 }
@@ -97,7 +97,7 @@ namespace ELDANOR.IR.Startup.Helpers
 
                 var serializer = new JavaScriptSerializer();
                 var result = serializer.Deserialize<EFurMsgEntity>(json);
-                if (result.CheckSuccecss && result.Data != null)
+                if (result.CheckSuccess && result.Data != null)
                 {
                     RecordEntitys = serializer.Deserialize<List<UpgradeRecordEntity>>(serializer.Serialize(result.Data));
                 }

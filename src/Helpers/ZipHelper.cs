@@ -85,13 +85,13 @@ namespace ELDANOR.IR.Startup.Helpers
         {
             Thread.Sleep(100);
             bool result = false;
-            using (var orginFile = File.OpenRead(fileName))
+            using (var originFile = File.OpenRead(fileName))
             {
-                using (Stream imgStream = new MemoryStream())
+                using (Stream dataStream = new MemoryStream())
                 {
                    
                     using (var deCompressStream = new GZipStream(
-                        orginFile,
+                        originFile,
                         CompressionMode.Decompress, true))
                     {
                         var buffer = new byte[4096];
@@ -99,12 +99,12 @@ namespace ELDANOR.IR.Startup.Helpers
                         while ((read = deCompressStream.Read(
                                   buffer, 0, buffer.Length)) != 0)
                         {
-                            imgStream.Write(buffer, 0, read);
+                            dataStream.Write(buffer, 0, read);
                         }
                     }
-                    imgStream.Flush();
-                    imgStream.Position = 0;
-                    result = DeSerializeFiles(imgStream, dirPath);
+                    dataStream.Flush();
+                    dataStream.Position = 0;
+                    result = DeSerializeFiles(dataStream, dirPath);
                 }
             }
 
@@ -175,12 +175,12 @@ namespace ELDANOR.IR.Startup.Helpers
         /// <param name="destinationName">压缩后的文件</param>
         private static void CreateCompressFile(Stream source, string destinationName)
         {
-            using (Stream destinatioStream =
+            using (Stream destinationStream =
                 new FileStream(destinationName, FileMode.Create,
                 FileAccess.Write))
             {
                 using (var compressingStream = new GZipStream(
-                    destinatioStream, CompressionMode.Compress))
+                    destinationStream, CompressionMode.Compress))
                 {
                     var buffer = new byte[4096];
                     int read;

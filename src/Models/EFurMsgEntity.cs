@@ -39,7 +39,7 @@ namespace ELDANOR.IR.Startup.Models
         /// <summary>
         /// 检验回应是否成功
         /// </summary>
-        public bool CheckSuccecss
+        public bool CheckSuccess
         {
             get
             {
