@@ -176,13 +176,13 @@ namespace ELDANOR.IR.Startup.Helpers
         public static void QueueWrite(object obj)
         {
             blockQueue.Enqueue(obj);
-            // _flag records that the worker has been started, so later pushes skip Start; a Thread
+            // _started is set once the worker is started, so later pushes skip Start; a Thread
             // object can be started only once, so the check and the start are made under one lock.
             lock (th)
             {
-                if (!_flag && th.ThreadState != ThreadState.Running)
+                if (!_started && th.ThreadState != ThreadState.Running)
                 {
-                    _flag = true;
+                    _started = true;
                     th.IsBackground = true;
                     th.Start();
                 }
@@ -195,15 +195,15 @@ namespace ELDANOR.IR.Startup.Helpers
             blockLogQueue.Enqueue(obj);
             lock (th)
             {
-                if (!_flag && th.ThreadState != ThreadState.Running)
+                if (!_started && th.ThreadState != ThreadState.Running)
                 {
-                    _flag = true;
+                    _started = true;
                     th.IsBackground = true;
                     th.Start();
                 }
             }
         }
-        private static bool _flag = false;
+        private static bool _started = false;
         /// <summary>
         /// One consumer thread serves both queues; it is set as a background thread so it does not
         /// keep the process alive.
@@ -211,7 +211,7 @@ namespace ELDANOR.IR.Startup.Helpers
         private static readonly Thread th = new Thread(ThreadWrite);
         private static void ThreadWrite()
         {
-            while (_flag)
+            while (_started)
             {
                 // Count is checked before TryDequeue so the thread does not block on an empty data
                 // queue and can go on to the log queue; each pass takes at most one item from each

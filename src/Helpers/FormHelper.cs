@@ -118,14 +118,14 @@ namespace ELDANOR.IR.Startup.Helpers
         /// <summary>
         /// 注册或更新开机自启动
         /// </summary>
-        public static void RegistryApp(string fullName, string keyName, bool flag)
+        public static void RegistryApp(string fullName, string keyName, bool isAutoStart)
         {
             try
             {
                 RegistryKey target = null;
                 // Entries go under the current user's Run key, so only this user's sign-in is
                 // affected.
-                if (flag)
+                if (isAutoStart)
                 {
                     // A missing executable leaves any existing entry as it is.
                     if (!File.Exists(fullName)) return;

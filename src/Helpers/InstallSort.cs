@@ -171,48 +171,48 @@ namespace ELDANOR.IR.Startup.Helpers
 
         public static UCMaster PageJump(PageType page)
         {
-            UCMaster oldItem = null;
+            UCMaster item = null;
             switch (page)
             {
                 case PageType.UCAgreement:
-                    oldItem = new UCAgreement();
+                    item = new UCAgreement();
                     break;
                 case PageType.UCLicense:
-                    oldItem = new UCLicense();
+                    item = new UCLicense();
                     break;
                 case PageType.UCUpdate:
-                    oldItem = new UCUpdate();
+                    item = new UCUpdate();
                     break;
                 case PageType.UCZIP:
-                    oldItem = new UCZIP();
+                    item = new UCZIP();
                     break;
                 case PageType.UCUnZIP:
-                    oldItem = new UCUnZIP();
+                    item = new UCUnZIP();
                     break;
                 case PageType.UCIntroduce:
-                    oldItem = new UCIntroduce();
+                    item = new UCIntroduce();
                     break;
                 case PageType.UCUpdateEx:
-                    oldItem = new UCUpdateEx();
+                    item = new UCUpdateEx();
                     break;
                 case PageType.UCFinish:
-                    oldItem = new UCFinish();
+                    item = new UCFinish();
                     break;
                 case PageType.UCCompon:
-                    oldItem = new UCCompon();
+                    item = new UCCompon();
                     break;
                 case PageType.UCLocation:
-                    oldItem = new UCLocation();
+                    item = new UCLocation();
                     break;
                 case PageType.UCInstallType:
-                    oldItem = new UCInstallType();
+                    item = new UCInstallType();
                     break;
                 case PageType.UCProgramSetting:
-                    oldItem = new UCProgramSetting();
+                    item = new UCProgramSetting();
                     break;
             }
 
-            return oldItem;
+            return item;
         }
 
         public static List<PageType> UMSIR

@@ -21,7 +21,7 @@ namespace ELDANOR.IR.Startup.UC
             Btn_Click(this);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnBackStep_Click(object sender, EventArgs e)
         {
             IniHelper.IniWriteValue("Program", "Category", null);
             UpdateHelper.category = "";
@@ -245,7 +245,7 @@ namespace ELDANOR.IR.Startup.UC
             this.btnBackStep.TabIndex = 61;
             this.btnBackStep.Text = "上一步";
             this.btnBackStep.UseVisualStyleBackColor = false;
-            this.btnBackStep.Click += new System.EventHandler(this.button1_Click);
+            this.btnBackStep.Click += new System.EventHandler(this.btnBackStep_Click);
             // 
             // UCIntroduce
             // 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ELDANOR.IR.Startup.Helpers;
-using ELDANOR.IR.Startup.UC;
 
 namespace ELDANOR.IR.Startup.UC
 {
@@ -31,12 +30,12 @@ namespace ELDANOR.IR.Startup.UC
 
         private void BtnBrowse_Click(object sender, EventArgs e)
         {
-            OpenFileDialog Path = new OpenFileDialog();
-            Path.RestoreDirectory = true;
-            Path.Filter = "rar文件(*.rar)|*.rar";
-            if (Path.ShowDialog() == DialogResult.OK)
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.RestoreDirectory = true;
+            dialog.Filter = "rar文件(*.rar)|*.rar";
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
-                LblFilePath.Text = Path.FileName;
+                LblFilePath.Text = dialog.FileName;
             }
         }
 

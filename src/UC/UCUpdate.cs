@@ -57,25 +57,25 @@ namespace ELDANOR.IR.Startup.UC
 
             BlockQueueHelper.QueueWrite(LanguageHelper.Language("InstallPackageDownloading", "安装包下载中…"));
 
-            string Ver = ZipHelper.DownloadFile(UpdateHelper.verPath);
-            if (string.IsNullOrEmpty(Ver) || "0".Equals(Ver.Trim()))
+            string serverVer = ZipHelper.DownloadFile(UpdateHelper.verPath);
+            if (string.IsNullOrEmpty(serverVer) || "0".Equals(serverVer.Trim()))
             {
                 list.Add(LanguageHelper.Language("ServerVersionInfoNotFound", "找不到服务器版本信息"));
                 e.Result = "Abort";
                 return list;
             }
-            string veri = IniHelper.IniSetReadValue(UpdateHelper.category, "Ver", "1010001", "Ver");
-            string apierro = UpdateHelper.Update(Ver.Trim(), veri.Trim());
+            string appVer = IniHelper.IniSetReadValue(UpdateHelper.category, "Ver", "1010001", "Ver");
+            string apiError = UpdateHelper.Update(serverVer.Trim(), appVer.Trim());
 
-            if (!string.IsNullOrEmpty(apierro))
+            if (!string.IsNullOrEmpty(apiError))
             {
-                list.Add(LanguageHelper.Language("API", apierro));
+                list.Add(LanguageHelper.Language("API", apiError));
                 e.Result = "Abort";
                 return list;
             }
             else
             {
-                IniHelper.IniWriteValue(UpdateHelper.category, "Ver", Ver, "Ver");
+                IniHelper.IniWriteValue(UpdateHelper.category, "Ver", serverVer, "Ver");
             }
 
             //deleteFilesPath
@@ -124,10 +124,10 @@ namespace ELDANOR.IR.Startup.UC
 
             BlockQueueHelper.QueueWrite(LanguageHelper.Language("InstallPackageDownloading", "安装包下载中…"));
 
-            string apierro = UpdateNet5Helper.Update();
-            if (!string.IsNullOrEmpty(apierro))
+            string apiError = UpdateNet5Helper.Update();
+            if (!string.IsNullOrEmpty(apiError))
             {
-                list.Add(LanguageHelper.Language("API", apierro));
+                list.Add(LanguageHelper.Language("API", apiError));
                 e.Result = "Abort";
 
                 return list;

@@ -46,10 +46,10 @@ namespace ELDANOR.IR.Startup.UC
         protected override void LoadData()
         {
             base.LoadData();
-            string a = UpdateHelper.UpdateContent;
-            if (!string.IsNullOrEmpty(a))
+            string updateContent = UpdateHelper.UpdateContent;
+            if (!string.IsNullOrEmpty(updateContent))
             {
-                rtxRemark1.Text = a;
+                rtxRemark1.Text = updateContent;
             }
             pbnBtn2.Visible = InstallSort.BackIsVisible(this);
         }
