@@ -17,8 +17,7 @@ namespace ELDANOR.IR.Startup.Helpers
         {
             // Returns the first declared member whose AttributeEx Value matches description,
             // ignoring case; First throws InvalidOperationException when no member matches.
-            var v = (T)typeof(T).GetFields().First(f => f.GetCustomAttributes<AttributeEx>().Any(a => a.Value.Equals(description, StringComparison.OrdinalIgnoreCase))).GetValue(null);
-            return v;
+            return (T)typeof(T).GetFields().First(f => f.GetCustomAttributes<AttributeEx>().Any(a => a.Value.Equals(description, StringComparison.OrdinalIgnoreCase))).GetValue(null);
         }
 
         public static string GetDescriptionByCommand(this Enum em)

@@ -71,16 +71,16 @@ namespace ELDANOR.IR.Startup.Helpers
             int minHeight = 155;
 
             using var font = new System.Drawing.Font("微软雅黑", 11);
-            var width = TextRenderer.MeasureText(content, font);
+            var size = TextRenderer.MeasureText(content, font);
 
-            if (width.Width > minWidth && width.Width < 340)
+            if (size.Width > minWidth && size.Width < 340)
             {
-                minWidth = (int)width.Width;
+                minWidth = size.Width;
             }
-            else if (width.Width >= 340)
+            else if (size.Width >= 340)
             {
                 minWidth = 340;
-                var lines = Math.Round(width.Width / (minWidth * 1.0), 2);
+                var lines = Math.Round(size.Width / (minWidth * 1.0), 2);
                 minHeight = (int)(lines * 40) + 130;
                 if (minHeight > 250) minHeight = 250;
             }

@@ -983,7 +983,7 @@ namespace ELDANOR.IR.Startup.Helpers
         {
             try
             {
-                string str = ELDANOR.IR.Startup.Helpers.ZipHelper.DownloadFile(fileUrl);
+                string str = ZipHelper.DownloadFile(fileUrl);
                 if (string.IsNullOrWhiteSpace(str))
                 {
                     return false;
