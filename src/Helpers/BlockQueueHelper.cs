@@ -176,6 +176,19 @@ namespace ELDANOR.IR.Startup.Helpers
         public static void QueueWrite(object obj)
         {
             blockQueue.Enqueue(obj);
+            StartWorker();
+        }
+        private static readonly BlockQueue<object> blockLogQueue = new BlockQueue<object>(1000000);
+
+        public static void QueueWriteLog(object obj)
+        {
+            blockLogQueue.Enqueue(obj);
+            StartWorker();
+        }
+        private static bool _started = false;
+
+        private static void StartWorker()
+        {
             // _started is set once the worker is started, so later pushes skip Start; a Thread
             // object can be started only once, so the check and the start are made under one lock.
             lock (th)
@@ -188,22 +201,6 @@ namespace ELDANOR.IR.Startup.Helpers
                 }
             }
         }
-        private static readonly BlockQueue<object> blockLogQueue = new BlockQueue<object>(1000000);
-
-        public static void QueueWriteLog(object obj)
-        {
-            blockLogQueue.Enqueue(obj);
-            lock (th)
-            {
-                if (!_started && th.ThreadState != ThreadState.Running)
-                {
-                    _started = true;
-                    th.IsBackground = true;
-                    th.Start();
-                }
-            }
-        }
-        private static bool _started = false;
         /// <summary>
         /// One consumer thread serves both queues; it is set as a background thread so it does not
         /// keep the process alive.

@@ -147,15 +147,6 @@ namespace ELDANOR.IR.Startup.Master
                 }
                 this.bgwWork.ReportProgress(98);
             }
-            catch (System.Net.WebException ex)
-            {
-                LogHelper.WriteLog(ex.ToString());
-                e.Result = "Abort";
-                this.BeginInvoke(new MethodInvoker(() =>
-                {
-                    MessageHelper.ELDANORMessageBox("API", ex.ToString());
-                }));
-            }
             catch (Exception ex)
             {
                 LogHelper.WriteLog(ex.ToString());
